@@ -53,12 +53,12 @@ public class ParametrosJuego : MonoBehaviour {
 			// Each branch removes one life marker once, guarded by its flag. Only one marker can
 			// go per frame, so losing two lives at once removes the second marker on the next
 			// frame.
-			if (Vidas == 2 && vida3 == activa) {
+			if (Vidas <= 2 && vida3 == activa) {
 				vida3 = false;
 				GameObject go =GameObject.Find("garrote3");
 				Destroy(go);	
 			}else
-			if (Vidas == 1 && vida2 == activa) {
+			if (Vidas <= 1 && vida2 == activa) {
 				vida2 = false;
 				GameObject go = GameObject.Find("garrote2");
 				Destroy (go);

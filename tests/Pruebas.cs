@@ -118,6 +118,16 @@ public class Pruebas {
 	}
 
 	[Fact]
+	public void DosVidasDeGolpe() {
+		Escena("Volcan");
+		ParametrosJuego.Vidas = 1;
+		Orden("wait 2");
+		Assert.Null(F("garrote3"));
+		Assert.Null(F("garrote2"));
+		Assert.NotNull(F("garrote1"));
+	}
+
+	[Fact]
 	public void Mover() {
 		Escena("Volcan");
 		var joey = F("Joey").transform;
