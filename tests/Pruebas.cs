@@ -120,7 +120,12 @@ public class Pruebas {
 	[Fact]
 	public void DosVidasDeGolpe() {
 		Escena("Volcan");
-		ParametrosJuego.Vidas = 1;
+		var volcan = F("Volcan").GetComponent<GenerarMeteoritos>();
+		volcan.min = volcan.max = 1e6f;
+		volcan.meteoros();
+		volcan.meteoros();
+		Hasta(() => ParametrosJuego.Vidas < 3);
+		Assert.Equal(1, ParametrosJuego.Vidas);
 		Orden("wait 2");
 		Assert.Null(F("garrote3"));
 		Assert.Null(F("garrote2"));
