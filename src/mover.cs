@@ -2,12 +2,7 @@ using UnityEngine;
 
 public class mover : MonoBehaviour {
 	
-	private int velocidadMovimiento ;
-	
-	
-	public mover(){
-		velocidadMovimiento = 10;
-	}
+	private int velocidadMovimiento = 10;
 	
 	// Update is called once per frame
 	void Update () {
@@ -34,9 +29,8 @@ public class mover : MonoBehaviour {
 			nuevoVector.x = transformX;
 			transform.position = nuevoVector;
 			// Keeps x inside the range -13.0215 to 12.88243 after each step.
-			float movFua=Mathf.Clamp(transform.position.x,-13.0215f,12.88243f);
 			Vector3 movJoey = transform.position;
-			movJoey.x = movFua;
+			movJoey.x = Mathf.Clamp(movJoey.x,-13.0215f,12.88243f);
 			transform.position = movJoey;
 			// Negative x scale mirrors the sprite to face left; positive faces right.
 			transform.localScale = new Vector3(0.4354414f,0.4354412f,1);
@@ -49,9 +43,8 @@ public class mover : MonoBehaviour {
 			Vector3 nuevoVector = transform.position;
 			nuevoVector.x = transformX;
 			transform.position = nuevoVector;
-			float movFua=Mathf.Clamp(transform.position.x,-13.0215f,12.88243f);
 			Vector3 movJoey = transform.position;
-			movJoey.x = movFua;
+			movJoey.x = Mathf.Clamp(movJoey.x,-13.0215f,12.88243f);
 			transform.position = movJoey;
 			transform.localScale = new Vector3(-0.4354414f,0.4354412f,1);
 			
