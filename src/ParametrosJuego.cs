@@ -45,26 +45,24 @@ public class ParametrosJuego : MonoBehaviour {
 		TextMesh p =(TextMesh)PuntajeGO.GetComponent(typeof(TextMesh));
 		p.text =Puntaje+"";
 
-		bool activa=true;
-
 		// Once the game is over, life changes are ignored so the death sequence runs only once.
 		if (JuegoFinalizado==false) {
 
 			// Each branch removes one life marker once, guarded by its flag. Only one marker can
 			// go per frame, so losing two lives at once removes the second marker on the next
 			// frame.
-			if (Vidas <= 2 && vida3 == activa) {
+			if (Vidas <= 2 && vida3) {
 				vida3 = false;
 				GameObject go =GameObject.Find("garrote3");
 				Destroy(go);	
 			}else
-			if (Vidas <= 1 && vida2 == activa) {
+			if (Vidas <= 1 && vida2) {
 				vida2 = false;
 				GameObject go = GameObject.Find("garrote2");
 				Destroy (go);
 			}else
 
-			if (Vidas <= 0 && vida1 == activa) {
+			if (Vidas <= 0 && vida1) {
 				vida1 = false;
 				
 				GameObject go = GameObject.Find("garrote1");
