@@ -35,14 +35,13 @@ public class GenerarMeteoritos : MonoBehaviour
     public void meteoros()
     {
        
-        int numeroF;
-        numeroF=Random.Range(-240, 240);
+        int fuerzaLateral = Random.Range(-240, 240);
         GameObject obj = (GameObject)Instantiate(meteoro, transform.position, transform.rotation);
         // InputB scores a hit only on objects named exactly "meteoro", so this name must not
         // change.
-        obj.gameObject.name = "meteoro";
+        obj.name = "meteoro";
         // Sideways force is an int in [-240, 240), upward force is fixed at 500.
-        obj.rigidbody.rigidbody.AddRelativeForce(numeroF, 500, 0);
+        obj.rigidbody.AddRelativeForce(fuerzaLateral, 500, 0);
         // Meteors are removed after five seconds whether or not they reach the floor.
         Destroy(obj,5);
     }
