@@ -7,8 +7,6 @@ public class eliminar : MonoBehaviour {
 	void OnCollisionEnter(Collision collision)
 	{
 		if(collision.gameObject.tag =="piso"){
-			GameObject go=GameObject.Find("ScriptsGlobales");
-			ParametrosJuego par = (ParametrosJuego)go.GetComponent("ParametrosJuego");
 			// Decrements the static life counter; ParametrosJuego.Update reacts to the new value
 			// on its next frame.
 			ParametrosJuego.Vidas--;
