@@ -20,42 +20,40 @@ public class ControlGUI : MonoBehaviour {
 	public void MostrarMenuInicio () {
 		GameObject obj;
 		obj = (GameObject) Instantiate(MenuInicio,transform.position,MenuInicio.transform.rotation);
-		obj.gameObject.name ="MenuInicio";
+		obj.name ="MenuInicio";
 	}
 
 	public void MostrarMenuSalir () {
 		GameObject obj;
 		obj = (GameObject) Instantiate(MenuSalir,transform.position,MenuSalir.transform.rotation);
-		obj.gameObject.name ="MenuSalir";
+		obj.name ="MenuSalir";
 	}
 
 	public void MostrarMenuInstrucciones () {
 		GameObject obj;
 		obj = (GameObject) Instantiate(MenuInstrucciones,transform.position,MenuInstrucciones.transform.rotation);
-		obj.gameObject.name ="MenuInstrucciones";
+		obj.name ="MenuInstrucciones";
 	}
 
 	public void MostrarContadorNuevoJuego () {
-		GameObject obj;
 		// This instance keeps its default "(Clone)" name and has no Ocultar counterpart.
-		obj = (GameObject) Instantiate(ContadorNuevoJuego,transform.position,ContadorNuevoJuego.transform.rotation);
+		Instantiate(ContadorNuevoJuego,transform.position,ContadorNuevoJuego.transform.rotation);
 	}
 	
 	public void MostrarMenuReiniciar () {
 		GameObject obj;
 		obj = (GameObject) Instantiate(MenuReiniciar,transform.position,MenuReiniciar.transform.rotation);
-		obj.gameObject.name ="MenuReiniciar";
+		obj.name ="MenuReiniciar";
 	}
 
 	public void MostrarCreditos () {
 		GameObject obj;
 		obj = (GameObject) Instantiate(Creditos,transform.position,Creditos.transform.rotation);
-		obj.gameObject.name ="Creditos";
+		obj.name ="Creditos";
 	}
 
 	public void MostrarPuntuacionFinal () {
-		GameObject obj;
-		obj = (GameObject) Instantiate(PuntuacionFinal,transform.position,PuntuacionFinal.transform.rotation);
+		Instantiate(PuntuacionFinal,transform.position,PuntuacionFinal.transform.rotation);
 	}
 	
 	public void OcultarCreditos () {
